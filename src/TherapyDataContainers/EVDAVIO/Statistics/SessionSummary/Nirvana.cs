@@ -1,0 +1,46 @@
+using System;
+using System.Xml;
+using Encore.Logger;
+using Encore.Utilities;
+using Zentevik.Obtedex.TherapyDataContainers.Utilities;
+
+namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSummary
+{
+    /// <summary>
+    /// summary data for Nirvana device
+    /// </summary>
+    [Serializable]
+    public class DreamstationAutoSVSeriesSummary : TherapyDeviceSummary, IXmlDebug
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DreamstationAutoSVSeriesSummary"/> class.
+        /// </summary>
+        /// <param name="mode">The mode.</param>
+        public DreamstationAutoSVSeriesSummary(TherapyModes mode)
+        {
+            therapyMode = mode;
+        }
+        /// <summary>
+        /// Sessions the summary type.
+        /// </summary>
+        /// <returns/>
+        public override SessionSummaryTypes SessionSummaryType()
+        {
+            return SessionSummaryTypes.Nirvana;
+        }
+        #region IXmlDebug Members
+        /// <summary>
+        /// Returns an XML representation of this object in its current state.
+        /// </summary>
+        /// <param name="document">The XML document that will own the XML node.</param>
+        /// <returns>An XML node containing the debug XML.</returns>
+        /// <exception cref="System.ArgumentNullException">
+        /// if document is null
+        /// </exception>
+        public override XmlNode ToXml(XmlDocument document)
+        {
+            return base.ToXml(document);
+        }
+        #endregion
+    }
+}
