@@ -2,8 +2,8 @@ using System;
 using Zentevik.Obtedex.TherapyDataContainers.EVDAVIO;
 using System.Xml;
 using Encore.Logger;
-using MinMaxAvgPercent=Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.MinMaxAvgPercent;
-using TotalTime=Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.TotalTime;
+using MinMaxAvgPercent=Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.MinMaxAvgPctStatistic;
+using TotalTime=Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.TimeAtStatistic;
 
 namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSummary
 {

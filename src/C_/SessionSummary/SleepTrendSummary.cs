@@ -2,8 +2,8 @@ using System;
 using Zentevik.Obtedex.TherapyDataContainers.EVDAVIO;
 using System.Xml;
 using Encore.Logger;
-using MinMaxAvgPercent = Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.MinMaxAvgPercent;
-using TotalTime = Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.TotalTime;
+using MinMaxAvgPercent = Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.MinMaxAvgPctStatistic;
+using TotalTime = Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.TimeAtStatistic;
 
 namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSummary
 {
@@ -45,7 +45,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
                 }
             }
         }
@@ -208,7 +208,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPpressure, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPpressure, value));
                 }
             }
         }
@@ -240,7 +240,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPpressure, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPpressure, value));
                 }
             }
         }
@@ -272,7 +272,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctCPAPPressure, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctCPAPPressure, value));
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedEPAP, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedEPAP, value));
                 }
             }
         }
@@ -369,7 +369,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedIPAP, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedIPAP, value));
                 }
             }
         }
@@ -401,7 +401,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));
                 }
             }
         }
@@ -433,7 +433,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctIPAP, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctIPAP, value));
                 }
             }
         }
@@ -465,7 +465,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));
                 }
             }
         }
@@ -497,7 +497,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
                 }
             }
         }
@@ -527,7 +527,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.NRAHIndex, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.NRAHIndex, value));
                 }
             }
         }
@@ -556,7 +556,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));
                 }
             }
         }
@@ -585,7 +585,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));
                 }
             }
         }
@@ -614,7 +614,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
                 }
             }
         }
@@ -643,7 +643,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
                 }
             }
         }
@@ -672,7 +672,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
                 }
             }
         }
@@ -701,7 +701,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
                 }
             }
         }
@@ -730,7 +730,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.MinMaxAvgBetweenDays].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
+                    sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
                 }
             }
         }
@@ -760,7 +760,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.TimeAtBetweenDays].Add(new TimeAtStatistic(TimeAtTypes.TimeAtVariableBreathing, value));
+                    sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtVariableBreathing, value));
                 }
             }
         }
@@ -789,7 +789,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.TimeAtBetweenDays].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
+                    sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
                 }
             }
         }
@@ -818,7 +818,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    sessionStatistics[(int)StatGroups.TimeAtBetweenDays].Add(new TimeAtStatistic(TimeAtTypes.TimeAtApnea, value));
+                    sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtApnea, value));
                 }
             }
         }

@@ -106,7 +106,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
                 (stcevType == StateChangeEventType.BlowerOff) ||
                 (stcevType == StateChangeEventType.Reconnect) ||
                 (stcevType == StateChangeEventType.Disconnect) ||
-                (stcevType == StateChangeEventType.Unknown) ||
+                (stcevType == StateChangeEventType.Invalid) ||
                 (stcevType == StateChangeEventType.RampComplete))
             {
                 return true;

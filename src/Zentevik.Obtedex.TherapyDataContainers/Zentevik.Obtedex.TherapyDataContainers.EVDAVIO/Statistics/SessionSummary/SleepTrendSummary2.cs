@@ -5,7 +5,6 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
     using Encore.Logger;
     using Utilities;
-    using Utilities.Factory;
     using Exception;
 
     /// <summary>
@@ -47,7 +46,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
             }
         }
 
@@ -79,7 +78,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
             }
         }
 
@@ -111,7 +110,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
             }
         }
 
@@ -146,7 +145,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
             }
         }
 
@@ -181,7 +180,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
             }
         }
 
@@ -214,7 +213,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPpressure, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPpressure, value));
             }
         }
         
@@ -247,7 +246,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPpressure, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPpressure, value));
             }
         }
 
@@ -280,7 +279,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctCPAPPressure, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctCPAPPressure, value));
             }
         }
 
@@ -313,7 +312,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
             }
         }
 
@@ -345,7 +344,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedEPAP, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedEPAP, value));
             }
         }
 
@@ -377,7 +376,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedIPAP, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTitratedIPAP, value));
             }
         }
 
@@ -409,7 +408,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));
             }
         }
 
@@ -441,7 +440,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctIPAP, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctIPAP, value));
             }
         }
 
@@ -473,7 +472,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));
             }
         }
 
@@ -505,7 +504,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
             }
         }
 
@@ -540,7 +539,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));
             }
         }
 
@@ -568,7 +567,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.NRAHIndex, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.NRAHIndex, value));
             }
         }
         /// <summary>
@@ -595,7 +594,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));
             }
         }
 
@@ -623,7 +622,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));
             }
         }
 
@@ -651,7 +650,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
             }
         }
 
@@ -679,7 +678,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
             }
         }
 
@@ -707,7 +706,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
             }
         }
 
@@ -735,7 +734,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
             }
         }
 
@@ -763,7 +762,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
+                sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
             }
         }
 
@@ -791,7 +790,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtVariableBreathing, value));
+                sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtVariableBreathing, value));
             }
         }
 
@@ -819,7 +818,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
+                sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
             }
         }
 
@@ -847,7 +846,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtApnea, value));
+                sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtApnea, value));
             }
         }
 
@@ -875,7 +874,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.Counter].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));
+                sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));
             }
         }
 
@@ -903,7 +902,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return;
                 }
 
-                sessionStatistics[(int)StatTypes.Counter].Add(new CounterStatistic(CounterTypes.RampActivation, value));
+                sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.RampActivation, value));
             }
         }
 

@@ -1,0 +1,10 @@
+namespace Zentevik.Obtedex.TherapyDataContainers
+{
+    /// <summary>
+    /// Kind of device interaction that delivered the therapy data.
+    /// </summary>
+    public enum InteractionTypes
+    {
+        Download
+    }
+}
