@@ -18,7 +18,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
 		/// <param name="max">Max range value for the passed channel type in real-world values</param>
 		/// <param name="min">Min range value for the passed channel type in real-world values</param>
 		public CompressedChannelInfo(PeriodicChannelTypes type, Int64 max, Int64 min)
-			: base(type, max, min)
+			: base(type, min, max)
 		{
 		}
 
