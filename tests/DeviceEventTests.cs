@@ -2,6 +2,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.Xml;
     using Xunit;
     using Zentevik.Obtedex.TherapyDataContainers.EVDAVIO;
     using Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events;
@@ -28,6 +29,13 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal(TimeSpan.FromSeconds(30), deviceEvent.EventRelativeTime);
             SleepLinkOximetryEvent oximetryEvent = deviceEvent as SleepLinkOximetryEvent;
             Assert.Equal(7f, oximetryEvent == null ? deviceEvent.Value : oximetryEvent.EventValue);
+        }
+
+        [Fact]
+        public void OximetryEventWritesItsValue()
+        {
+            SleepLinkOximetryEvent oximetryEvent = new SleepLinkOximetryEvent(SleepLinkOximetryEventTypes.SPO2Percent, TimeSpan.FromSeconds(30), 93f);
+            Assert.Equal("93", oximetryEvent.ToXml(new XmlDocument()).Attributes["Value"].Value);
         }
 
         [Fact]

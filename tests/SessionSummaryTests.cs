@@ -2,6 +2,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
 {
     using System;
     using System.Collections;
+    using System.IO;
+    using System.Runtime.Serialization;
     using System.Xml;
     using Xunit;
     using Zentevik.Obtedex.TherapyDataContainers.Base;
@@ -116,6 +118,22 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal(3, summary.GetStatistic(CounterTypes.ApneaCounter));
             Assert.Equal(TimeSpan.FromMinutes(4), summary.GetStatistic(TimeAtTypes.TimeAtDesaturation88AndBelow));
             Assert.Equal("95", summary.ToXml(new XmlDocument()).SelectSingleNode("AvgO2Saturation/@Value").Value);
+        }
+
+        [Fact]
+        public void VentSeriesSummaryIsCopiedBySerialization()
+        {
+            DreamstationVentSeriesSummary summary = new DreamstationVentSeriesSummary(TherapyModes.ST) { AutomatedAirwayManagementOn = true };
+            summary.SetStatistic(CounterTypes.ApneaCounter, 4);
+            DataContractSerializer serializer = new DataContractSerializer(typeof(DreamstationVentSeriesSummary), new[] { typeof(CounterStatistic) });
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, summary);
+                stream.Position = 0;
+                DreamstationVentSeriesSummary copy = (DreamstationVentSeriesSummary)serializer.ReadObject(stream);
+                Assert.True(copy.AutomatedAirwayManagementOn);
+                Assert.Equal(4, copy.GetStatistic(CounterTypes.ApneaCounter));
+            }
         }
 
         [Fact]

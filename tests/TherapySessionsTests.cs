@@ -32,6 +32,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal(1772402400u, early.SessionID);
             Assert.Same(late, data.FindSession(1772488800u));
             Assert.Null(data.FindSession(1u));
+            Assert.Null(new PatientTherapyDeviceData(SourceCategories.Device, DeviceDataSource.Eclipse).FindSession(1u));
 
             sessions.RemoveAt(0);
             Assert.Same(late, sessions[0]);

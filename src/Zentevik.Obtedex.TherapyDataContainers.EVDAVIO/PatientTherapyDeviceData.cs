@@ -211,6 +211,11 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO
         public TherapySession FindSession(uint sessionID)
         {
             TherapySession session = null;
+            if (this.sessions == null)
+            {
+                return session;
+            }
+
             foreach (TherapySession ts in this.sessions)
             {
                 if (ts.SessionID == sessionID)

@@ -83,6 +83,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
             XmlAttribute typeAttrib = document.CreateAttribute("Type");
             typeAttrib.Value = this.Type.ToString();
             eventElement.SetAttributeNode(typeAttrib);
+
+            XmlAttribute valueAttrib = document.CreateAttribute("Value");
+            valueAttrib.Value = this.EventValue.ToString();
+            eventElement.SetAttributeNode(valueAttrib);
             return eventElement;
         }
         #endregion

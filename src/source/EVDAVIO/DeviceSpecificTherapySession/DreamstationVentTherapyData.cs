@@ -10,6 +10,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.DeviseSpecificTherapySe
     /// This derived DeviceSpecificTherapyData encapsulates information related to the
     /// Dreamstation Vent device
     /// </summary>
+    [Serializable]
     public class DreamstationVentTherapyData : DeviceSpecificTherapyData, Encore.Logger.IXmlDebug
     {
         /// <summary>

@@ -7,6 +7,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
     /// <summary>
     /// Summary data for Dreamstation vent series devices.
     /// </summary>
+    [System.Serializable]
     public class DreamstationVentSeriesSummary : TherapyDeviceSummary, IXmlDebug
     {
         /// <summary>
