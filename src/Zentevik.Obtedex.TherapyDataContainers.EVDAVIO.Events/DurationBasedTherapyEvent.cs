@@ -96,7 +96,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
         {
             get
             {
-                return 9;
+                return (int)DeviceEventCategory.DurationBasedTherapy;
             }
         }
 

@@ -155,7 +155,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
         {
             get
             {
-                return 7;
+                return (int)DeviceEventCategory.Flow;
             }
         }
 

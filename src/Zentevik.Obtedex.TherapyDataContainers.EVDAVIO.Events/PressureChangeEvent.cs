@@ -121,7 +121,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
         {
             get
             {
-                return 2;
+                return (int)DeviceEventCategory.PressureChange;
             }
         }
 

@@ -165,7 +165,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
         {
             get
             {
-                return 5;
+                return (int)DeviceEventCategory.PressurePoint;
             }
         }
 
