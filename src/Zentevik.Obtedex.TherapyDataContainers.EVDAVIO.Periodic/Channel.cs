@@ -63,7 +63,6 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
 		public static TimeSpan WaveletRelativeToTime(Wavelet wavelet, DateTime relativeToTime)
 		{
 			TimeSpan relativeTime = TimeSpan.Zero;
-			DateTime thisWaveletStart = wavelet.Start;
 
 			// If this waveform start is before or equal to the passed time, that means the time passed
 			// is after the start of the waveform.  We can still return a relative time even if the

@@ -77,14 +77,14 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
                 foreach (byte b in periodicData)
                 {
                     sbyte thisByte = (sbyte)b;
-                    this.data.Add((float)thisByte);
+                    this.data.Add(thisByte);
                 }
             }
             else
             {
                 foreach (byte b in periodicData)
                 {
-                    this.data.Add((float)b);
+                    this.data.Add(b);
                 }
             }
         }
@@ -108,11 +108,11 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
                 if (signed)
                 {
                     sbyte thisByte = (sbyte)periodicData[start + i];
-                    this.data.Add((float)thisByte);
+                    this.data.Add(thisByte);
                 }
                 else
                 {
-                    this.data.Add((float)periodicData[start + i]);
+                    this.data.Add(periodicData[start + i]);
                 }
             }
         }
@@ -170,14 +170,14 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
                 foreach (byte b in newData)
                 {
                     sbyte thisByte = (sbyte)b;
-                    this.data.Add((float)thisByte);
+                    this.data.Add(thisByte);
                 }
             }
             else
             {
                 foreach (byte b in newData)
                 {
-                    this.data.Add((float)b);
+                    this.data.Add(b);
                 }
             }
         }
@@ -196,11 +196,11 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Periodic
                 if (signed)
                 {
                     sbyte thisByte = (sbyte)newData[start + i];
-                    this.data.Add((float)thisByte);
+                    this.data.Add(thisByte);
                 }
                 else
                 {
-                    this.data.Add((float)newData[start + i]);
+                    this.data.Add(newData[start + i]);
                 }
             }
         }

@@ -46,7 +46,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
                 }
             }
         }
@@ -100,7 +100,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.CPAPSetting, value));
                 }
             }
         }
@@ -218,7 +218,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.EPAPSetting, value));
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.IPAPSetting, value));
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxAPAPSetting, value));
                 }
             }
         }
@@ -315,7 +315,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minAPAPSetting, value));
                 }
             }
         }

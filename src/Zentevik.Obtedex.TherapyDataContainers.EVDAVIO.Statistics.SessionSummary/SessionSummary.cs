@@ -37,9 +37,9 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             int numberTypes = Enum.GetValues(typeof(StatisticType)).Length;
 
             this.sessionStatistics = new List<StatisticData>[numberTypes];
-            foreach (StatisticType tempTyep in Enum.GetValues(typeof(StatisticType)))
+            foreach (StatisticType statisticType in Enum.GetValues(typeof(StatisticType)))
             {
-                this.sessionStatistics[(int) tempTyep]= new List<StatisticData>();
+                this.sessionStatistics[(int) statisticType]= new List<StatisticData>();
             }
         }
 
@@ -66,7 +66,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         public MinMaxAvgPctStatistic FindStatistic(MMAPTypes statisticIndicator)
         {
             MinMaxAvgPctStatistic retVal = null;
-            foreach (StatisticData statData in this.sessionStatistics[0])
+            foreach (StatisticData statData in this.sessionStatistics[(int)StatisticType.MinMaxAvgPct])
             {
                 if (statData is MinMaxAvgPctStatistic)
                 {
@@ -89,7 +89,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         public CounterStatistic FindStatistic(CounterTypes statisticIndicator)
         {
             CounterStatistic retVal = null;
-            foreach (StatisticData statData in this.sessionStatistics[1])
+            foreach (StatisticData statData in this.sessionStatistics[(int)StatisticType.Counter])
             {
                 if (statData is CounterStatistic)
                 {
@@ -112,7 +112,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         public TimeAtStatistic FindStatistic(TimeAtTypes statisticIndicator)
         {
             TimeAtStatistic retVal = null;
-            foreach (StatisticData statData in this.sessionStatistics[2])
+            foreach (StatisticData statData in this.sessionStatistics[(int)StatisticType.TimeAt])
             {
                 if (statData is TimeAtStatistic)
                 {
@@ -141,7 +141,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             stat = FindStatistic(statType);
             if (stat != null)
             {
-                retVal = ((MinMaxAvgPctStatistic)(stat)).StatValue;
+                retVal = stat.StatValue;
             }
             return retVal;
         }
@@ -164,7 +164,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             else
             {
-                this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(statType, statValue));
+                this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(statType, statValue));
             }
 
         }
@@ -182,7 +182,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             stat = FindStatistic(statType);
             if (stat != null)
             {
-                retVal = (int) ((CounterStatistic)(stat)).StatValue;
+                retVal = (int) stat.StatValue;
             }
             return retVal;
         }
@@ -206,7 +206,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             else
             {
-                this.sessionStatistics[1].Add(new CounterStatistic(statType, statValue));
+                this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(statType, statValue));
             }
         }
         /// <summary>
@@ -224,7 +224,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             stat = FindStatistic(statType);
             if (stat != null)
             {
-                retVal = new TimeSpan(((TimeAtStatistic)(stat)).StatValue.Ticks);
+                retVal = new TimeSpan(stat.StatValue.Ticks);
             }
             return retVal;
         }
@@ -247,7 +247,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             else
             {
-                this.sessionStatistics[2].Add( new TimeAtStatistic(statType, statValue));
+                this.sessionStatistics[(int)StatisticType.TimeAt].Add( new TimeAtStatistic(statType, statValue));
             }
 
         }
@@ -262,13 +262,13 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             switch (statistic.Type)
             {
                 case StatisticType.Counter:
-                    this.sessionStatistics[1].Add(statistic);
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(statistic);
                     break;
                 case StatisticType.MinMaxAvgPct:
-                    this.sessionStatistics[0].Add(statistic);
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(statistic);
                     break;
                 case StatisticType.TimeAt:
-                    this.sessionStatistics[2].Add(statistic);
+                    this.sessionStatistics[(int)StatisticType.TimeAt].Add(statistic);
                     break;
                 default:
                     retVal = false;

@@ -24,7 +24,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.CPAP || this.therapyMode == TherapyModes.VariableCPAP)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.CPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.CPAPSetting);
 
                     if (entry != null)
                     {
@@ -37,7 +37,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.CPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.CPAPSetting);
 
                 if (entry != null)
                 {
@@ -56,7 +56,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Bilevel || this.therapyMode == TherapyModes.AVAPS)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.EPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.EPAPSetting);
 
                     if (entry != null)
                     {
@@ -69,7 +69,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.EPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.EPAPSetting);
 
                 if (entry != null)
                 {
@@ -88,7 +88,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Bilevel || this.therapyMode == TherapyModes.AVAPS)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.IPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.IPAPSetting);
 
                     if (entry != null)
                     {
@@ -101,7 +101,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.IPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.IPAPSetting);
 
                 if (entry != null)
                 {
@@ -122,7 +122,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP || 
                     this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPSetting);
 
                     if (entry != null)
                     {
@@ -135,7 +135,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPSetting);
 
                 if (entry != null)
                 {
@@ -155,7 +155,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP ||
                     this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPSetting);
 
                     if (entry != null)
                     {
@@ -168,7 +168,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPSetting);
 
                 if (entry != null)
                 {
@@ -187,7 +187,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPpressure);
 
                     if (entry != null)
                     {
@@ -200,7 +200,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minAPAPpressure);
 
                 if (entry != null)
                 {
@@ -219,7 +219,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPpressure);
 
                     if (entry != null)
                     {
@@ -232,7 +232,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxAPAPpressure);
 
                 if (entry != null)
                 {
@@ -251,7 +251,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if(this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
 
                     if (entry != null)
                     {
@@ -264,7 +264,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
 
                 if (entry != null)
                 {
@@ -283,7 +283,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if(this.therapyMode == TherapyModes.APAP || this.therapyMode == TherapyModes.VariableAPAP)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgCPAPPressure);
 
                     if (entry != null)
                     {
@@ -296,7 +296,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgCPAPPressure);
 
                 if (entry != null)
                 {
@@ -316,7 +316,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedEPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedEPAP);
 
                     if (entry != null)
                     {
@@ -329,7 +329,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedEPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedEPAP);
 
                 if (entry != null)
                 {
@@ -348,7 +348,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedIPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedIPAP);
 
                     if (entry != null)
                     {
@@ -361,7 +361,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedIPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTitratedIPAP);
 
                 if (entry != null)
                 {
@@ -380,7 +380,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctEPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctEPAP);
 
                     if (entry != null)
                     {
@@ -393,7 +393,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctEPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctEPAP);
 
                 if (entry != null)
                 {
@@ -412,7 +412,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctIPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctIPAP);
 
                     if (entry != null)
                     {
@@ -425,7 +425,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctIPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctIPAP);
 
                 if (entry != null)
                 {
@@ -444,7 +444,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minEPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minEPAPSetting);
 
                     if (entry != null)
                     {
@@ -457,7 +457,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minEPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.minEPAPSetting);
 
                 if (entry != null)
                 {
@@ -476,7 +476,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             {
                 if (this.therapyMode == TherapyModes.Auto || this.therapyMode == TherapyModes.AVAPS_AE)
                 {
-                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxIPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxIPAPSetting);
 
                     if (entry != null)
                     {
@@ -489,7 +489,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxIPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxIPAPSetting);
 
                 if (entry != null)
                 {
@@ -507,7 +507,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.NRAHIndex);
 
                 if (entry != null)
                 {
@@ -519,7 +519,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.NRAHIndex);
 
                 if (entry != null)
                 {
@@ -536,7 +536,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.SevereSnoreIndex);
 
                 if (entry != null)
                 {
@@ -548,7 +548,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.SevereSnoreIndex);
 
                 if (entry != null)
                 {
@@ -565,7 +565,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.FlowLimitationIndex);
 
                 if (entry != null)
                 {
@@ -577,7 +577,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.FlowLimitationIndex);
 
                 if (entry != null)
                 {
@@ -594,7 +594,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.HypopneaIndex);
 
                 if (entry != null)
                 {
@@ -606,7 +606,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.HypopneaIndex);
 
                 if (entry != null)
                 {
@@ -623,7 +623,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ApneaIndex);
 
                 if (entry != null)
                 {
@@ -635,7 +635,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ApneaIndex);
 
                 if (entry != null)
                 {
@@ -652,7 +652,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctTotalLeak);
 
                 if (entry != null)
                 {
@@ -664,7 +664,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.ninetyPctTotalLeak);
 
                 if (entry != null)
                 {
@@ -681,7 +681,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgTotalLeak);
 
                 if (entry != null)
                 {
@@ -693,7 +693,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.avgTotalLeak);
 
                 if (entry != null)
                 {
@@ -710,7 +710,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTotalLeak);
 
                 if (entry != null)
                 {
@@ -722,7 +722,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic entry = FindStatistic(MMAPTypes.maxTotalLeak);
 
                 if (entry != null)
                 {
@@ -740,7 +740,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtVariableBreathing) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtVariableBreathing);
 
                 if (entry != null)
                 {
@@ -752,7 +752,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtVariableBreathing) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtVariableBreathing);
 
                 if (entry != null)
                 {
@@ -769,7 +769,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtLargeLeak);
 
                 if (entry != null)
                 {
@@ -781,7 +781,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtLargeLeak);
 
                 if (entry != null)
                 {
@@ -798,7 +798,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtApnea);
 
                 if (entry != null)
                 {
@@ -810,7 +810,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 
             set
             {
-                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic entry = FindStatistic(TimeAtTypes.TimeAtApnea);
 
                 if (entry != null)
                 {

@@ -28,7 +28,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.CPAP ||
                    this.therapyMode == TherapyModes.SmartStart)
                 {
-                    MinMaxAvgPctStatistic cpapSetting = this.FindStatistic(MMAPTypes.CPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic cpapSetting = this.FindStatistic(MMAPTypes.CPAPSetting);
                     if (cpapSetting != null)
                     {
                         return cpapSetting.StatValue;
@@ -39,7 +39,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic cpapSetting = this.FindStatistic(MMAPTypes.CPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic cpapSetting = this.FindStatistic(MMAPTypes.CPAPSetting);
                 if (cpapSetting != null)
                 {
                     cpapSetting.StatValue = value;
@@ -60,7 +60,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPS ||
                    this.therapyMode == TherapyModes.BIPAP)
                 {
-                    MinMaxAvgPctStatistic epapSetting = this.FindStatistic(MMAPTypes.EPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic epapSetting = this.FindStatistic(MMAPTypes.EPAPSetting);
                     if (epapSetting != null)
                     {
                         return epapSetting.StatValue;
@@ -71,7 +71,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic epapSetting = this.FindStatistic(MMAPTypes.EPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic epapSetting = this.FindStatistic(MMAPTypes.EPAPSetting);
                 if (epapSetting != null)
                 {
                     epapSetting.StatValue = value;
@@ -92,7 +92,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPS ||
                    this.therapyMode == TherapyModes.BIPAP)
                 {
-                    MinMaxAvgPctStatistic ipapSetting = this.FindStatistic(MMAPTypes.IPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic ipapSetting = this.FindStatistic(MMAPTypes.IPAPSetting);
                     if (ipapSetting != null)
                     {
                         return ipapSetting.StatValue;
@@ -103,7 +103,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic ipapSetting = this.FindStatistic(MMAPTypes.IPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ipapSetting = this.FindStatistic(MMAPTypes.IPAPSetting);
                 if (ipapSetting != null)
                 {
                     ipapSetting.StatValue = value;
@@ -127,7 +127,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.BIPAPAutoSVS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic maxAPAP = this.FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic maxAPAP = this.FindStatistic(MMAPTypes.maxAPAPSetting);
                     if (maxAPAP != null)
                     {
                         return maxAPAP.StatValue;
@@ -138,7 +138,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxAPAP = this.FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAP = this.FindStatistic(MMAPTypes.maxAPAPSetting);
                 if (maxAPAP != null)
                 {
                     maxAPAP.StatValue = value;
@@ -162,7 +162,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.BIPAPAutoSVS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic minAPAP = this.FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic minAPAP = this.FindStatistic(MMAPTypes.minAPAPSetting);
                     if (minAPAP != null)
                     {
                         return minAPAP.StatValue;
@@ -173,7 +173,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic minAPAP = this.FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAP = this.FindStatistic(MMAPTypes.minAPAPSetting);
                 if (minAPAP != null)
                 {
                     minAPAP.StatValue = value;
@@ -195,7 +195,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.AVAPS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure);
                     if (minAPAPpressure != null)
                     {
                         return minAPAPpressure.StatValue;
@@ -206,7 +206,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure);
                 if (minAPAPpressure != null)
                 {
                     minAPAPpressure.StatValue = value;
@@ -228,7 +228,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.AVAPS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure);
                     if (maxAPAPpressure != null)
                     {
                         return maxAPAPpressure.StatValue;
@@ -239,7 +239,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure);
                 if (maxAPAPpressure != null)
                 {
                     maxAPAPpressure.StatValue = value;
@@ -261,7 +261,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                      this.therapyMode == TherapyModes.AVAPS ||
                      this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
                     if (ninetyPct != null)
                     {
                         return ninetyPct.StatValue;
@@ -272,7 +272,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
                 if (ninetyPct != null)
                 {
                     ninetyPct.StatValue = value;
@@ -294,7 +294,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.AVAPS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure);
                     if (avgPressure != null)
                     {
                         return avgPressure.StatValue;
@@ -305,7 +305,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure);
                 if (avgPressure != null)
                 {
                     avgPressure.StatValue = value;
@@ -326,7 +326,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic maxTitratedEPAP = this.FindStatistic(MMAPTypes.maxTitratedEPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic maxTitratedEPAP = this.FindStatistic(MMAPTypes.maxTitratedEPAP);
                     if (maxTitratedEPAP != null)
                     {
                         return maxTitratedEPAP.StatValue;
@@ -337,7 +337,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxTitratedEPAP = this.FindStatistic(MMAPTypes.maxTitratedEPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxTitratedEPAP = this.FindStatistic(MMAPTypes.maxTitratedEPAP);
                 if (maxTitratedEPAP != null)
                 {
                     maxTitratedEPAP.StatValue = value;
@@ -358,7 +358,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic maxTitratedIPAP = this.FindStatistic(MMAPTypes.maxTitratedIPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic maxTitratedIPAP = this.FindStatistic(MMAPTypes.maxTitratedIPAP);
                     if (maxTitratedIPAP != null)
                     {
                         return maxTitratedIPAP.StatValue;
@@ -369,7 +369,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxTitratedIPAP = this.FindStatistic(MMAPTypes.maxTitratedIPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxTitratedIPAP = this.FindStatistic(MMAPTypes.maxTitratedIPAP);
                 if (maxTitratedIPAP != null)
                 {
                     maxTitratedIPAP.StatValue = value;
@@ -390,7 +390,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic ninetyPctEPAP = this.FindStatistic(MMAPTypes.ninetyPctEPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic ninetyPctEPAP = this.FindStatistic(MMAPTypes.ninetyPctEPAP);
                     if (ninetyPctEPAP != null)
                     {
                         return ninetyPctEPAP.StatValue;
@@ -401,7 +401,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic ninetyPctEPAP = this.FindStatistic(MMAPTypes.ninetyPctEPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ninetyPctEPAP = this.FindStatistic(MMAPTypes.ninetyPctEPAP);
                 if (ninetyPctEPAP != null)
                 {
                     ninetyPctEPAP.StatValue = value;
@@ -422,7 +422,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic ninetyPctIPAP = this.FindStatistic(MMAPTypes.ninetyPctIPAP) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic ninetyPctIPAP = this.FindStatistic(MMAPTypes.ninetyPctIPAP);
                     if (ninetyPctIPAP != null)
                     {
                         return ninetyPctIPAP.StatValue;
@@ -433,7 +433,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic ninetyPctIPAP = this.FindStatistic(MMAPTypes.ninetyPctIPAP) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ninetyPctIPAP = this.FindStatistic(MMAPTypes.ninetyPctIPAP);
                 if (ninetyPctIPAP != null)
                 {
                     ninetyPctIPAP.StatValue = value;
@@ -454,7 +454,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic minEPAPSetting = this.FindStatistic(MMAPTypes.minEPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic minEPAPSetting = this.FindStatistic(MMAPTypes.minEPAPSetting);
                     if (minEPAPSetting != null)
                     {
                         return minEPAPSetting.StatValue;
@@ -465,7 +465,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic minEPAPSetting = this.FindStatistic(MMAPTypes.minEPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minEPAPSetting = this.FindStatistic(MMAPTypes.minEPAPSetting);
                 if (minEPAPSetting != null)
                 {
                     minEPAPSetting.StatValue = value;
@@ -486,7 +486,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 if (this.therapyMode == TherapyModes.BIPAPAutoSV ||
                     this.therapyMode == TherapyModes.BIPAPAutoSVS)
                 {
-                    MinMaxAvgPctStatistic maxIPAP = this.FindStatistic(MMAPTypes.maxIPAPSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic maxIPAP = this.FindStatistic(MMAPTypes.maxIPAPSetting);
                     if (maxIPAP != null)
                     {
                         return maxIPAP.StatValue;
@@ -497,7 +497,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxIPAP = this.FindStatistic(MMAPTypes.maxIPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxIPAP = this.FindStatistic(MMAPTypes.maxIPAPSetting);
                 if (maxIPAP != null)
                 {
                     maxIPAP.StatValue = value;
@@ -521,7 +521,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     this.therapyMode == TherapyModes.BIPAPAutoSVS ||
                     this.therapyMode == TherapyModes.ASV)
                 {
-                    MinMaxAvgPctStatistic flex = this.FindStatistic(MMAPTypes.flexSetting) as MinMaxAvgPctStatistic;
+                    MinMaxAvgPctStatistic flex = this.FindStatistic(MMAPTypes.flexSetting);
                     if (flex != null)
                     {
                         return flex.StatValue;
@@ -532,7 +532,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic flex = this.FindStatistic(MMAPTypes.flexSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic flex = this.FindStatistic(MMAPTypes.flexSetting);
                 if (flex != null)
                 {
                     flex.StatValue = value;
@@ -550,7 +550,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex);
                 if (nasalRERA != null)
                 {
                     return nasalRERA.StatValue;
@@ -560,7 +560,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex);
                 if (nasalRERA != null)
                 {
                     nasalRERA.StatValue = value;
@@ -577,7 +577,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex);
                 if (severeSnoring != null)
                 {
                     return severeSnoring.StatValue;
@@ -587,7 +587,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex);
                 if (severeSnoring != null)
                 {
                     severeSnoring.StatValue = value;
@@ -605,7 +605,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex);
                 if (flowLimitation != null)
                 {
                     return flowLimitation.StatValue;
@@ -615,7 +615,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex);
                 if (flowLimitation != null)
                 {
                     flowLimitation.StatValue = value;
@@ -633,7 +633,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex);
                 if (hypopnea != null)
                 {
                     return hypopnea.StatValue;
@@ -643,7 +643,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex);
                 if (hypopnea != null)
                 {
                     hypopnea.StatValue = value;
@@ -661,7 +661,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex);
                 if (apnea != null)
                 {
                     return apnea.StatValue;
@@ -671,7 +671,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex);
                 if (apnea != null)
                 {
                     apnea.StatValue = value;
@@ -689,7 +689,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -699,7 +699,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -717,7 +717,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -727,7 +727,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -745,7 +745,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -755,7 +755,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -773,7 +773,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic varBreath = this.FindStatistic(TimeAtTypes.TimeAtVariableBreathing) as TimeAtStatistic;
+                TimeAtStatistic varBreath = this.FindStatistic(TimeAtTypes.TimeAtVariableBreathing);
                 if (varBreath != null)
                 {
                     return varBreath.StatValue;
@@ -783,7 +783,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                TimeAtStatistic varBreath = this.FindStatistic(TimeAtTypes.TimeAtVariableBreathing) as TimeAtStatistic;
+                TimeAtStatistic varBreath = this.FindStatistic(TimeAtTypes.TimeAtVariableBreathing);
                 if (varBreath != null)
                 {
                     varBreath.StatValue = value;
@@ -801,7 +801,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak);
                 if (largeLeak != null)
                 {
                     return largeLeak.StatValue;
@@ -811,7 +811,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak);
                 if (largeLeak != null)
                 {
                     largeLeak.StatValue = value;
@@ -829,7 +829,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea);
                 if (apnea != null)
                 {
                     return apnea.StatValue;
@@ -839,7 +839,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea);
                 if (apnea != null)
                 {
                     apnea.StatValue = value;
@@ -857,7 +857,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                CounterStatistic humidifierSetting = this.FindStatistic(CounterTypes.LastHumidifierSetting) as CounterStatistic;
+                CounterStatistic humidifierSetting = this.FindStatistic(CounterTypes.LastHumidifierSetting);
                 if (humidifierSetting != null)
                 {
                     return humidifierSetting.StatValue;
@@ -867,7 +867,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                CounterStatistic humidifierSetting = this.FindStatistic(CounterTypes.LastHumidifierSetting) as CounterStatistic;
+                CounterStatistic humidifierSetting = this.FindStatistic(CounterTypes.LastHumidifierSetting);
                 if (humidifierSetting != null)
                 {
                     humidifierSetting.StatValue = value;
@@ -885,7 +885,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                CounterStatistic rampActivation = this.FindStatistic(CounterTypes.RampActivation) as CounterStatistic;
+                CounterStatistic rampActivation = this.FindStatistic(CounterTypes.RampActivation);
                 if (rampActivation != null)
                 {
                     return rampActivation.StatValue;
@@ -895,7 +895,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                CounterStatistic rampActivation = this.FindStatistic(CounterTypes.RampActivation) as CounterStatistic;
+                CounterStatistic rampActivation = this.FindStatistic(CounterTypes.RampActivation);
                 if (rampActivation != null)
                 {
                     rampActivation.StatValue = value;

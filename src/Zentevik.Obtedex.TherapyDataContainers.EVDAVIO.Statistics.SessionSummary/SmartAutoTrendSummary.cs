@@ -25,7 +25,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure);
                 if (minAPAPpressure != null)
                 {
                     return minAPAPpressure.StatValue;
@@ -36,7 +36,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAPpressure = this.FindStatistic(MMAPTypes.minAPAPpressure);
                 if (minAPAPpressure != null)
                 {
                     minAPAPpressure.StatValue = value;
@@ -54,7 +54,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure);
                 if (maxAPAPpressure != null)
                 {
                     return maxAPAPpressure.StatValue;
@@ -64,7 +64,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAPpressure = this.FindStatistic(MMAPTypes.maxAPAPpressure);
                 if (maxAPAPpressure != null)
                 {
                     maxAPAPpressure.StatValue = value;
@@ -82,7 +82,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic varBreathIndex = this.FindStatistic(MMAPTypes.VariableBreathingIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic varBreathIndex = this.FindStatistic(MMAPTypes.VariableBreathingIndex);
                 if (varBreathIndex != null)
                 {
                     return varBreathIndex.StatValue;
@@ -92,7 +92,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic varBreathIndex = this.FindStatistic(MMAPTypes.VariableBreathingIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic varBreathIndex = this.FindStatistic(MMAPTypes.VariableBreathingIndex);
                 if (varBreathIndex != null)
                 {
                     varBreathIndex.StatValue = value;
@@ -110,7 +110,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex);
                 if (nasalRERA != null)
                 {
                     return nasalRERA.StatValue;
@@ -120,7 +120,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic nasalRERA = this.FindStatistic(MMAPTypes.NRAHIndex);
                 if (nasalRERA != null)
                 {
                     nasalRERA.StatValue = value;
@@ -138,7 +138,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex);
                 if (severeSnoring != null)
                 {
                     return severeSnoring.StatValue;
@@ -148,7 +148,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic severeSnoring = this.FindStatistic(MMAPTypes.SevereSnoreIndex);
                 if (severeSnoring != null)
                 {
                     severeSnoring.StatValue = value;
@@ -166,7 +166,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex);
                 if (flowLimitation != null)
                 {
                     return flowLimitation.StatValue;
@@ -176,7 +176,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic flowLimitation = this.FindStatistic(MMAPTypes.FlowLimitationIndex);
                 if (flowLimitation != null)
                 {
                     flowLimitation.StatValue = value;
@@ -194,7 +194,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex);
                 if (hypopnea != null)
                 {
                     return hypopnea.StatValue;
@@ -204,7 +204,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic hypopnea = this.FindStatistic(MMAPTypes.HypopneaIndex);
                 if (hypopnea != null)
                 {
                     hypopnea.StatValue = value;
@@ -222,7 +222,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex);
                 if (apnea != null)
                 {
                     return apnea.StatValue;
@@ -232,7 +232,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic apnea = this.FindStatistic(MMAPTypes.ApneaIndex);
                 if (apnea != null)
                 {
                     apnea.StatValue = value;
@@ -250,7 +250,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -260,7 +260,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.ninetyPctTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -278,7 +278,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -288,7 +288,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.avgTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -306,7 +306,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak);
                 if (totalLeak != null)
                 {
                     return totalLeak.StatValue;
@@ -316,7 +316,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic totalLeak = this.FindStatistic(MMAPTypes.maxTotalLeak);
                 if (totalLeak != null)
                 {
                     totalLeak.StatValue = value;
@@ -334,7 +334,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
                 if (ninetyPct != null)
                 {
                     return ninetyPct.StatValue;
@@ -344,7 +344,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic ninetyPct = this.FindStatistic(MMAPTypes.ninetyPctCPAPPressure);
                 if (ninetyPct != null)
                 {
                     ninetyPct.StatValue = value;
@@ -362,7 +362,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure);
                 if (avgPressure != null)
                 {
                     return avgPressure.StatValue;
@@ -372,7 +372,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic avgPressure = this.FindStatistic(MMAPTypes.avgCPAPPressure);
                 if (avgPressure != null)
                 {
                     avgPressure.StatValue = value;
@@ -389,7 +389,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak);
                 if (largeLeak != null)
                 {
                     return largeLeak.StatValue;
@@ -399,7 +399,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak) as TimeAtStatistic;
+                TimeAtStatistic largeLeak = this.FindStatistic(TimeAtTypes.TimeAtLargeLeak);
                 if (largeLeak != null)
                 {
                     largeLeak.StatValue = value;
@@ -417,7 +417,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea);
                 if (apnea != null)
                 {
                     return apnea.StatValue;
@@ -427,7 +427,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea) as TimeAtStatistic;
+                TimeAtStatistic apnea = this.FindStatistic(TimeAtTypes.TimeAtApnea);
                 if (apnea != null)
                 {
                     apnea.StatValue = value;
@@ -445,7 +445,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic minAPAPSetting = this.FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAPSetting = this.FindStatistic(MMAPTypes.minAPAPSetting);
                 if (minAPAPSetting != null)
                 {
                     return minAPAPSetting.StatValue;
@@ -455,7 +455,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic minAPAPSetting = this.FindStatistic(MMAPTypes.minAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic minAPAPSetting = this.FindStatistic(MMAPTypes.minAPAPSetting);
                 if (minAPAPSetting != null)
                 {
                     minAPAPSetting.StatValue = value;
@@ -472,7 +472,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
         {
             get
             {
-                MinMaxAvgPctStatistic maxAPAPSetting = this.FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAPSetting = this.FindStatistic(MMAPTypes.maxAPAPSetting);
                 if (maxAPAPSetting != null)
                 {
                     return maxAPAPSetting.StatValue;
@@ -482,7 +482,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
             }
             set
             {
-                MinMaxAvgPctStatistic maxAPAPSetting = this.FindStatistic(MMAPTypes.maxAPAPSetting) as MinMaxAvgPctStatistic;
+                MinMaxAvgPctStatistic maxAPAPSetting = this.FindStatistic(MMAPTypes.maxAPAPSetting);
                 if (maxAPAPSetting != null)
                 {
                     maxAPAPSetting.StatValue = value;

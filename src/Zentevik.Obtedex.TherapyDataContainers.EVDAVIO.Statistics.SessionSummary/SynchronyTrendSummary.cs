@@ -42,7 +42,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -54,7 +54,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
                 }
             }
         }
@@ -80,7 +80,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -92,7 +92,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
                 }
             }
         }
@@ -117,7 +117,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -129,7 +129,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -159,7 +159,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -189,7 +189,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.PatientDisconnectCounter, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.PatientDisconnectCounter, value));
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.HighPressureOut, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.HighPressureOut, value));
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LowPressureOut, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LowPressureOut, value));
                 }
             }
         }
@@ -309,7 +309,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LowMinuteVent, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LowMinuteVent, value));
                 }
             }
         }
@@ -339,7 +339,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.ApneaAlarm, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.ApneaAlarm, value));
                 }
             }
         }
@@ -369,7 +369,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LowPressureSupport, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LowPressureSupport, value));
                 }
             }
         }
@@ -399,7 +399,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LowTidalVolume, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LowTidalVolume, value));
                 }
             }
         }
@@ -417,7 +417,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -429,7 +429,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
                 }
             }
         }    
@@ -447,7 +447,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -459,7 +459,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
                 }
             }
         }        
@@ -477,7 +477,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -489,7 +489,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
                 }
             }
         }

@@ -42,7 +42,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -54,7 +54,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -91,7 +91,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -128,7 +128,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgCPAPPressure, value));
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -188,7 +188,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -218,7 +218,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -248,7 +248,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -278,7 +278,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -308,7 +308,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));
                 }
             }
         }
@@ -326,7 +326,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -338,7 +338,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -368,7 +368,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
                 }
             }
         }

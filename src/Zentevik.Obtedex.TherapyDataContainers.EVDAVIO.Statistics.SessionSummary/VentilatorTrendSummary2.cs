@@ -42,7 +42,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -54,7 +54,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     throw new InvalidSmartcardFormatException("CDB - Mode & Settings do not match");
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -91,7 +91,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));
                 }
             }
         }
@@ -128,7 +128,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.minIPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minIPAPSetting, value));
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxIPAPSetting, value));
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -225,7 +225,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -255,7 +255,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -285,7 +285,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));
                 }
             }
         }
@@ -303,7 +303,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -315,7 +315,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));
                 }
             }
         }
@@ -333,7 +333,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -345,7 +345,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));
                 }
             }
         }
@@ -363,7 +363,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -375,7 +375,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));
                 }
             }
         }
@@ -393,7 +393,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -405,7 +405,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakIPAP, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakIPAP, value));
                 }
             }
         }
@@ -423,7 +423,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -435,7 +435,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInPeriodicBreathing, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInPeriodicBreathing, value));
                 }
             }
         }
@@ -453,7 +453,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -465,7 +465,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInCSR, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInCSR, value));
                 }
             }
         }
@@ -483,7 +483,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -495,7 +495,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxTotalLeak, value));
                 }
             }
         }
@@ -513,7 +513,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -525,7 +525,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));
                 }
             }
         }
@@ -555,7 +555,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[2].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
+                    this.sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));
                 }
             }
         }
@@ -573,7 +573,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -585,7 +585,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));
                 }
             }
         }
@@ -603,7 +603,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                     return stat.StatValue;
                 }
 
-                return (float)0;
+                return 0f;
             }
 
             set
@@ -615,7 +615,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
+                    this.sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));
                 }
             }
         }
@@ -645,7 +645,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
                 }
                 else
                 {
-                    this.sessionStatistics[1].Add(new CounterStatistic(CounterTypes.CSR, value));
+                    this.sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.CSR, value));
                 }
             }
         }

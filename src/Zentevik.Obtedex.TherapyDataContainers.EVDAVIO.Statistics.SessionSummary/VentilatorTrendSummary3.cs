@@ -20,7 +20,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));}
 		}
 
 		public float MaxPressureSetting {
@@ -29,7 +29,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxPressureSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxPressureSetting, value));}
 		}
 
 		public float MinEPAPSetting {
@@ -38,7 +38,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minEPAPSetting, value));}
 		}
 
 		public float MaxEPAPSetting {
@@ -47,7 +47,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxEPAPSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxEPAPSetting, value));}
 		}
 
 		public float MinPressureSupportSetting {
@@ -56,7 +56,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.minPressureSupportSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.minPressureSupportSetting, value));}
 		}
 
 		public float MaxPressureSupportSetting {
@@ -65,7 +65,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxPressureSupportSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.maxPressureSupportSetting, value));}
 		}
 
 		public float BreathRateSetting {
@@ -74,7 +74,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.breathRateSetting, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.breathRateSetting, value));}
 		}
 
 		public float PctPatientTriggeredBreaths {
@@ -83,7 +83,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));}
 		}
 
 		public float PctNightInVariableBreathing {
@@ -92,7 +92,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInVariableBreathing, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInVariableBreathing, value));}
 		}
 
 		public float PctNightInCSR {
@@ -101,7 +101,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInCSR, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctNightInCSR, value));}
 		}
 
 		public float ClearAirwayApneaIndex {
@@ -110,7 +110,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ClearAirwayApneaIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ClearAirwayApneaIndex, value));}
 		}
 
 		public float ObstructedAirwayApneaIndex {
@@ -119,7 +119,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedAirwayApneaIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedAirwayApneaIndex, value));}
 		}
 
 		public float HypopneaIndex {
@@ -128,7 +128,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));}
 		}
 
 		public float LargeLeakAHIndex {
@@ -137,7 +137,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.LargeLeakAHIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.LargeLeakAHIndex, value));}
 		}
 
 		public float SevereSnoreIndex {
@@ -146,7 +146,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.SevereSnoreIndex, value));}
 		}
 
 		public float FlowLimitationIndex {
@@ -155,7 +155,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.FlowLimitationIndex, value));}
 		}
 
 		public float ObstructedBreathingIndex {
@@ -164,7 +164,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedBreathingIndex, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedBreathingIndex, value));}
 		}
 
 		public TimeSpan MinutesLargeLeak {
@@ -173,7 +173,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[2].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));}
+					sessionStatistics[(int)StatisticType.TimeAt].Add(new TimeAtStatistic(TimeAtTypes.TimeAtLargeLeak, value));}
 		}
 
 		public float AverageLeak {
@@ -182,7 +182,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));}
 		}
 
 		public float NinetyPctLeak {
@@ -191,7 +191,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctTotalLeak, value));}
 		}
 
 		public float AverageBreathRate {
@@ -200,7 +200,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));}
 		}
 
 		public float AverageMinuteVent {
@@ -209,7 +209,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));}
 		}
 
 		public float AverageEPAPPressure {
@@ -218,7 +218,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));}
 		}
 
 		public float NinetyPctEPAPPressure {
@@ -227,7 +227,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ninetyPctEPAP, value));}
 		}
 
 		public float AveragePressureSupport {
@@ -236,7 +236,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 				if (stat!=null)
 					stat.StatValue = value;
 				else
-					sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPressureSupport, value));}
+					sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPressureSupport, value));}
 		}
 		#endregion
 

@@ -19,7 +19,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[1].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));}
+									sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.LastHumidifierSetting, value));}
 						}
 
 						public float FlexSetting {
@@ -28,7 +28,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.flexSetting, value));}
 						}
 						#endregion
 
@@ -40,7 +40,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgIPAP, value));}
 						}
 
 						public float AvgEPAP {
@@ -50,7 +50,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgEPAP, value));}
 						}
 
 						public float AvgLeak {
@@ -59,7 +59,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTotalLeak, value));}
 						}
 
 						public float AvgExhaledTidal {
@@ -68,7 +68,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgExhaledTidalVolume, value));}
 						}
 
 						public float AvgPeakInsFlow {
@@ -77,7 +77,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgPeakInspFlow, value));}
 						}
 
 						public float AvgTrigBreath {
@@ -86,7 +86,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.pctPatientTrigBreath, value));}
 						}
 
 						public float AvgBreathRate {
@@ -95,7 +95,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgBreathRate, value));}
 						}
 
 						public float AvgTiTotal {
@@ -104,7 +104,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgTitTot, value));}
 						}
 
 						public float AvgMinuteVent {
@@ -113,7 +113,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.avgMinuteVent, value));}
 						}
 
 						public uint ApneaCount {
@@ -122,7 +122,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[1].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));}
+									sessionStatistics[(int)StatisticType.Counter].Add(new CounterStatistic(CounterTypes.ApneaCounter, value));}
 						}
 
 						public float ApneaIndex {
@@ -131,7 +131,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ApneaIndex, value));}
 						}
 
 						public float HypopneaIndex {
@@ -140,7 +140,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.HypopneaIndex, value));}
 						}
 
 						public float ClearAirwayApneaIndex {
@@ -149,7 +149,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ClearAirwayApneaIndex, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ClearAirwayApneaIndex, value));}
 						}
 
 						public float ObstructedAirwayApneaIndex {
@@ -158,7 +158,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.SessionSumma
 								if (stat!=null)
 									stat.StatValue = value;
 								else
-									sessionStatistics[0].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedAirwayApneaIndex, value));}
+									sessionStatistics[(int)StatisticType.MinMaxAvgPct].Add(new MinMaxAvgPctStatistic(MMAPTypes.ObstructedAirwayApneaIndex, value));}
 						}
 						#endregion
 
