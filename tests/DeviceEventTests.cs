@@ -74,6 +74,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             events.Sort();
 
             Assert.Equal(new List<DeviceEvent> { apnea, blowerOn, reconnect, flow, disconnect, blowerOff, firstPoint, secondPoint }, events);
+            foreach (DeviceEvent deviceEvent in events)
+            {
+                Assert.Equal(0, deviceEvent.CompareTo(deviceEvent));
+            }
         }
     }
 }

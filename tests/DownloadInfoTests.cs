@@ -52,7 +52,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal("1772402400", sessionNode.Attributes["SessionID"].Value);
             Assert.Equal("Apnea", sessionNode.SelectSingleNode("EventLog/TherapyEvent/@Type").Value);
             Assert.Equal("9.5", sessionNode.SelectSingleNode("TherapyDeviceSummary/CPAPSetting/@Value").Value);
-            Assert.Equal("3", sessionNode.SelectSingleNode("PressureHistogram/CountersAtPressure[@PressureValue='10']/ApneaCount/@Value").Value);
+            Assert.Equal("3", sessionNode.SelectSingleNode("SessionHistogram/PressureHistogram/CountersAtPressure[@PressureValue='10']/ApneaCount/@Value").Value);
             XmlNode periodic = device.SelectSingleNode("PeriodicData/TherapySessionPeriodicData[@SessionID='1772402400']");
             Assert.Equal("0 12.5 -20", periodic.SelectSingleNode("PeriodicChannel/PeriodicWavelet/Data").InnerText);
             Assert.Equal("Yes", xml.SelectSingleNode("Questionnaires/Questionnaire[@Question='Do you feel rested?']/@Answer").Value);

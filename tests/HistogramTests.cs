@@ -1,6 +1,7 @@
 namespace Zentevik.Obtedex.TherapyDataContainers.Tests
 {
     using System;
+    using System.Xml;
     using Xunit;
     using Zentevik.Obtedex.TherapyDataContainers.Base;
     using Zentevik.Obtedex.TherapyDataContainers.EVDAVIO;
@@ -50,6 +51,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Tests
             Assert.Equal(600, at90.FindInHistogram(HistogramCounterTypes.SecondsAtMeasuredValue));
             Assert.Equal(-1, at90.FindInHistogram(HistogramCounterTypes.ApneaCount));
             Assert.Null(at90.FindCounterInHistogram(HistogramCounterTypes.ApneaCount));
+
+            XmlNode xml = histogram.ToXml(new XmlDocument());
+            Assert.Equal("SessionHistogram", xml.Name);
+            Assert.Equal(1, xml.SelectNodes("OximetryHistogram/*").Count);
         }
     }
 }

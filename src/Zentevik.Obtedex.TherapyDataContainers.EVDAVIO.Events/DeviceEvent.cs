@@ -286,19 +286,19 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
                 bool objIsDisConnect = cmpObj.EventType == DeviceEventCategory.StateChange &&
                                        ((StateChangeEvent)cmpObj).Type == StateChangeEventType.Disconnect;
 
-                if (thisIsBlwrOn || objIsBlwrOff)
+                if ((thisIsBlwrOn && !objIsBlwrOn) || (objIsBlwrOff && !thisIsBlwrOff))
                 {
                     retVal = -1;
                 }
-                else if (objIsBlwrOn || thisIsBlwrOff)
+                else if ((objIsBlwrOn && !thisIsBlwrOn) || (thisIsBlwrOff && !objIsBlwrOff))
                 {
                     retVal = 1;
                 }
-                else if (thisIsReconnect || objIsDisConnect)
+                else if ((thisIsReconnect && !objIsReconnect) || (objIsDisConnect && !thisIsDisConnect))
                 {
                     retVal = -1;
                 }
-                else if (objIsReconnect || thisIsDisConnect)
+                else if ((objIsReconnect && !thisIsReconnect) || (thisIsDisConnect && !objIsDisConnect))
                 {
                     retVal = 1;
                 }

@@ -50,9 +50,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Events
             {
                 scType = value;
 
-                // If this is an intermediary event, mark it as such
-                if (IsIntermediary(scType))
-                    intermediaryEventState = true;
+                // Mark whether this is an intermediary event
+                intermediaryEventState = IsIntermediary(scType);
             }
         }
 

@@ -67,7 +67,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.EVDAVIO.Statistics.Histogram
 
             baseNode.AppendChild(node);
 
-            return node;
+            return baseNode;
         }
 
         #endregion IXmlDebug Members
